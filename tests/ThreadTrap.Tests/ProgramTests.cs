@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ThreadTrap.Tests
@@ -52,8 +51,7 @@ namespace ThreadTrap.Tests
             Assert.Equal(4, lines.Length);
             foreach (string line in lines)
             {
-                Match match = Regex.Match(line, "^Send invoice ([1-4]), to Customer (fred|sam|john|ted)$");
-                Assert.True(match.Success, line);
+                Assert.Matches("^Send invoice [1-4], to Customer (fred|sam|john|ted)$", line);
             }
         }
     }
