@@ -38,7 +38,8 @@ namespace ThreadTrap3
             };
 
             InvoiceThread.CreateAllInvoices(customers);
-            // Keeps the process open until Enter so the background threads' output can appear.
+            // Foreground threads keep the process alive anyway; this only holds the window open
+            // for Enter.
             Console.ReadLine();
         }
     }
